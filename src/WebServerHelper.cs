@@ -16,7 +16,7 @@ namespace IndexServer.Controllers
         {
             const string FUNCTION_NAME = "WebServerCall:IsRequestValid";
             GenericResp resp = null;
-            string inXML = null;
+            string errorXML = null;
             string token = null;
             // Token validation runs only when authentication is enabled; otherwise no error reply
             // is built and null is returned.
@@ -27,7 +27,7 @@ namespace IndexServer.Controllers
                     errorCode = 1115,
                     errorMessage = "Invalid Token"
                 };
-                inXML = XMLEncoder.encode(resp);
+                errorXML = XMLEncoder.encode(resp);
                 GlobalInitializer.getLogger().DebugLvl(FUNCTION_NAME, 1, "Failed to validate the token");
             }
             
@@ -39,12 +39,12 @@ namespace IndexServer.Controllers
                 {
                     CVCentralIndexItemResp cvResp = new CVCentralIndexItemResp();
                     cvResp.error = resp;
-                    inXML = XMLEncoder.encode(cvResp);
+                    errorXML = XMLEncoder.encode(cvResp);
                 }
             }
             // Null means the request may proceed; a non-null value is the encoded error reply to
             // send back.
-            return inXML;
+            return errorXML;
         }
 
         /// <summary>
