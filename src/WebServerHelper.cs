@@ -17,10 +17,9 @@ namespace IndexServer.Controllers
             const string FUNCTION_NAME = "WebServerCall:IsRequestValid";
             GenericResp resp = null;
             string errorXML = null;
-            string token = null;
             // Token validation runs only when authentication is enabled; otherwise no error reply
             // is built and null is returned.
-            if (DM2WebLib.CVRegistryWrapper.IsAuthenticationEnabled() && (!ValidateToken(context, out token)))
+            if (DM2WebLib.CVRegistryWrapper.IsAuthenticationEnabled() && (!ValidateToken(context, out _)))
             {
                 resp = new GenericResp()
                 {
