@@ -23,7 +23,7 @@ namespace IndexServer.Controllers
             // since Export reads them from the service instance.
             var service = IndexingServiceFactory.CreateService();
             service.QueryParams = GetQueryParams();
-            return await ProcessRequestStream<CVSearchReq>(new ProcessHandlerStream<CVSearchReq>(service.Export));
+            return await ProcessRequestStream<CVSearchReq>(service.Export);
         }
     }
 }
